@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// SelectCar only makes one and calls nothing on it.
+/// </summary>
+public class BuyCoins : MonoBehaviour {
+}
