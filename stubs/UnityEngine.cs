@@ -14,6 +14,7 @@ namespace UnityEngine
     {
         public string name;
         internal bool destroyed;
+        public override string ToString() => name;
 
         public static void Destroy(Object obj)
         {

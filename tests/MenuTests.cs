@@ -20,4 +20,14 @@ public class MenuTests
         Player.Frame(0.02f);
         Assert.Equal(10, PlayerPrefs.GetInt("money"));
     }
+
+    [Fact]
+    public void RaceLoadsTheCarSelection()
+    {
+        Game.Start();
+        Game.Run("tap MainMenuScript RaceBtnUp");
+        Assert.Equal(1, Application.loadedLevel);
+        Assert.False(Game.Object("Rac2btnBtn").activeInHierarchy);
+        Assert.Equal("50", Game.Object("Money").GetComponent<tk2dTextMesh>().text);
+    }
 }
