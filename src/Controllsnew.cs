@@ -827,13 +827,13 @@ public class Controllsnew : MonoBehaviour {
     private void right()
     {
         GameObject.Find("indiactorleft").GetComponent<BlinkEffect>().stopBlinkEffec();
-        GameManager.Instance.right = false;
+        GameManager.Instance.left = false;
         GameManager.Instance.rightoneclick ++;
         
         if(GameManager.Instance.rightoneclick %2 == 0)
         {
             GameObject.Find("indiactorright").GetComponent<BlinkEffect>().startBlinkEffect();
-            GameManager.Instance.left = true;
+            GameManager.Instance.right = true;
             
         }
         
@@ -841,7 +841,7 @@ public class Controllsnew : MonoBehaviour {
         {
 
             GameObject.Find("indiactorright").GetComponent<BlinkEffect>().stopBlinkEffec();
-            GameManager.Instance.left = false;
+            GameManager.Instance.right = false;
             Debug.Log("insde the false btn righr");
         }
         
