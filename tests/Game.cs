@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
@@ -19,11 +21,26 @@ static class Game
         Player.Frame(Commands.Frame);
     }
 
-    public static void Run(params string[] commands)
+    /// <summary>Runs the commands as typed into the host and returns what they printed.</summary>
+    public static string Run(params string[] commands)
     {
-        foreach (var command in commands) Commands.Run(command);
+        var console = Console.Out;
+        var printed = new StringWriter();
+        Console.SetOut(printed);
+        try
+        {
+            foreach (var command in commands) Commands.Run(command);
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+        return printed.ToString();
     }
 
     /// <summary>The named object, active or not.</summary>
     public static GameObject Object(string name) => Player.Objects.Where(o => o.name == name).OrderBy(o => !o.activeInHierarchy).First();
+
+    public static bool Active(string name) => Object(name).activeInHierarchy;
+    public static Vector3 Local(string name) => Object(name).transform.localPosition;
 }
