@@ -343,8 +343,8 @@ namespace UnityEngine
             answers.ForEach(answer => answer());
             var waiting = routines.ToList();
             var behaviours = objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
-            foreach (var b in behaviours.Where(Live).ToList())
-                if (!b.started) { b.started = true; b.Call("Start"); }
+            foreach (var b in behaviours)
+                if (!b.started && Live(b)) { b.started = true; b.Call("Start"); }
             foreach (var b in behaviours)
                 if (b.started && Live(b)) b.Call("Update");
             foreach (var r in waiting)
