@@ -46,15 +46,17 @@ public class iTween : MonoBehaviour
 
     static float Number(string key, Hashtable args) => Convert.ToSingle(args[key]);
 
+    bool local => Equals(args["islocal"], true);
+
     Vector3 Value
     {
         get => kind == "scale" ? transform.localScale : kind == "rotate" ? transform.eulerAngles
-            : Equals(args["islocal"], true) ? transform.localPosition : transform.position;
+            : local ? transform.localPosition : transform.position;
         set
         {
             if (kind == "scale") transform.localScale = value;
             else if (kind == "rotate") transform.eulerAngles = value;
-            else if (Equals(args["islocal"], true)) transform.localPosition = value;
+            else if (local) transform.localPosition = value;
             else transform.position = value;
         }
     }
