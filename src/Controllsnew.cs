@@ -213,12 +213,13 @@ public class Controllsnew : MonoBehaviour {
       iTween.ScaleTo(GameObject.Find("Seatbeltbtn"), iTween.Hash("x",1.2, "y",1.2, "z",1, "time", 0.5f, "loopType", iTween.LoopType.pingPong ));
       
       
-      // Level one opens on the first tutorial popup with time frozen and controls hidden, until
-      // finishAlldialog.
+      // Level one opens on the first tutorial popup with time and the countdown frozen and
+      // controls hidden, until finishAlldialog.
       if (GameManager.Instance.currentLevel == 1)
       {
           
           pop1.SetActive(true);
+          GameManager.Instance.startTimer = false;
           StartCoroutine(stopEnvironment());
           controlls.SetActive(false);
           

@@ -26,6 +26,8 @@ public class PlayTests
         Assert.True(Game.Active("pop1"));
         Assert.Equal(0f, Time.timeScale);
         Assert.False(Game.Active("controlls"));
+        Game.Run("wait 1");
+        Assert.Equal(180f, GameManager.Instance.timerTime);
 
         Game.Run("tap Controllsnew showdialog2");
         Assert.True(Game.Active("pop2") && !Game.Active("pop1"));
