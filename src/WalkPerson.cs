@@ -26,7 +26,7 @@ public class WalkPerson : MonoBehaviour {
         if (GameManager.Instance.numoflevel != GameManager.Instance.numofpessenger)
         {
 
-            iTween.MoveTo(GameObject.Find("drop"), iTween.Hash("x", 0f, "easeType", iTween.EaseType.linear,"time",0.5f,"onComplete","stopEnvoirment","oncompletetarget",gameObject,"islocal",true));
+            iTween.MoveTo(GameObject.Find("drop"), iTween.Hash("x", 0f, "easeType", iTween.EaseType.linear,"time",0.5f,"onComplete","stopEnvironment","oncompletetarget",((Controllsnew)FindObjectOfType(typeof(Controllsnew))).gameObject,"islocal",true));
         }
         Destroy(gameObject.GetComponent<WalkPerson>());
     }

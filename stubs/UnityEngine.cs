@@ -22,6 +22,9 @@ namespace UnityEngine
             else if (obj is Component component && !component.destroyed) component.gameObject.Remove(component);
         }
 
+        public static Object FindObjectOfType(Type type) =>
+            Player.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).FirstOrDefault(type.IsInstanceOfType);
+
         public static void DontDestroyOnLoad(Object obj)
         {
             (obj as GameObject ?? ((Component)obj).gameObject).kept = true;

@@ -241,7 +241,10 @@ public class PlayTests
         Game.Run("wait 2.1");
         Assert.False(Game.Active("Passenger"));
         Assert.Equal(0f, Game.Local("drop").x);
+        Assert.Equal(0f, Time.timeScale);
         Assert.NotEqual(0f, Game.Object("Windmill").transform.eulerAngles.y);
+
+        Game.Run("tap Controllsnew resumeEnvironment");
 
         Game.Run("wait 2.6");
         Assert.Equal(180f, Game.Object("Pedestrian").transform.eulerAngles.y);
