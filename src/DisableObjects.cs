@@ -10,6 +10,8 @@ public class DisableObjects : MonoBehaviour {
 	
 	private Renderer[] renders;
 	
+	private int inside;
+	
 	// Use this for initialization
 	void Start () {
         
@@ -33,6 +35,7 @@ public class DisableObjects : MonoBehaviour {
 	
 	void OnTriggerEnter () 
 	{
+		inside++;
 
 		foreach(Renderer render in renders)
 		{
@@ -44,6 +47,7 @@ public class DisableObjects : MonoBehaviour {
 	
 	void OnTriggerExit () 
 	{
+		if(--inside > 0) return;
 	
 		foreach(Renderer render in renders)
 		{
