@@ -320,6 +320,7 @@ public class MainMenuScript : MonoBehaviour
 
     void OnApplicationPause(bool pauseStatus)
     {
+        if (!pauseStatus) return;
         Debug.Log("Game is exit from MainMenu  scene****************************************************************");
         GSSdk.Instance.LogEvent("ExitGame", "MainMenuScene", "Game is Exit", 0);
     }

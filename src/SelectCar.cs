@@ -364,6 +364,7 @@ using System.Collections;
 
 			 void OnApplicationPause(bool pauseStatus)
     {
+        if (!pauseStatus) return;
         Debug.Log("Game is exit from Selection  scene****************************************************************");
         GSSdk.Instance.LogEvent("ExitGame", "CarSelection", "Game is Exit", 0);
     }
