@@ -109,9 +109,6 @@ public class Controllsnew : MonoBehaviour {
 		
 		GameManager.Instance.currentCamera = 1;
 				
-        // currentCamera starts at 1, and this bumps it to 2 unless input is blocked by the paused
-        // or game-over flags.
-        SetCurrentCamera();
 		GameManager.Instance.numBoxes = 0;
 		
 		dashBoard 				= GameObject.Find("DashBoard");
@@ -190,6 +187,9 @@ public class Controllsnew : MonoBehaviour {
 		GameManager.Instance.countingStatus 		= true;
 		GameManager.Instance.pauseStatus 			= false;
 		GameManager.Instance.gameoverStatus 		= false;
+        // currentCamera starts at 1, and this bumps it to 2 now that the paused and game-over
+        // flags of an earlier game are cleared.
+        SetCurrentCamera();
 
 		GameManager.Instance.startTimer 			= true;
 		
