@@ -256,8 +256,7 @@ public class Controllsnew : MonoBehaviour {
             
             xp.transform.localPosition =new  Vector3 (4.456818f,-6.003304f,-0.3018522f);
              iTween.MoveTo( xp, iTween.Hash( "y", -1.129895, "easeType", iTween.EaseType.linear, "time" , 3.0f, "onComplete", "", "oncompletetarget", gameObject, "islocal", true ) );
-             int lifode=PlayerPrefs.GetInt("life") - 18;
-              PlayerPrefs.SetInt("life",lifode);
+              PlayerPrefs.SetInt("life",PlayerPrefs.GetInt("life") - 18);
              GameManager.Instance.gameovercondtion = false;
         }
         

@@ -10,8 +10,7 @@ public class TyreTexture : MonoBehaviour {
 	void Start () {
 		if (GameManager.Instance.Texturenum > 0) {
 			for (int i = 0; i < tyres.Length; i++) {
-				GameObject gameObj = tyres [i];
-				gameObj.renderer.materials[0].mainTexture = tyreTextures[GameManager.Instance.Texturenum-1];
+				tyres [i].renderer.materials[0].mainTexture = tyreTextures[GameManager.Instance.Texturenum-1];
 				
 			}
 		}
