@@ -144,7 +144,7 @@ public class Controllsnew : MonoBehaviour {
 		
 		level					=GameObject.Find("Level");
 		
-		mainCamera 				= GameObject.Find("Main_Camera");;
+		mainCamera 				= GameObject.Find("Main_Camera");
 		animationObj 			= GameObject.Find("Animation");
 		animCamera 				= GameObject.Find("AnimationCamera");
         camertk2dcam            =GameObject.Find("ControllsAcc");
@@ -349,7 +349,7 @@ public class Controllsnew : MonoBehaviour {
            GameManager.Instance.gameovercondtion = true;
            GameManager.Instance.leftindicator = false;
        }
-        if(!GameManager.Instance.right  && GameManager.Instance.startTimer &  GameManager.Instance.rightindicator && GameManager.Instance.checkbuttontightpress)
+        if(!GameManager.Instance.right  && GameManager.Instance.startTimer &&  GameManager.Instance.rightindicator && GameManager.Instance.checkbuttontightpress)
        {   
          
            GameManager.Instance.Death.SetActive(false);
